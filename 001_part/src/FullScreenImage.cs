@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FullScreenImage : MonoBehaviour
+{
+	public void OnGUI()
+	{
+		// Background is stretched over the whole screen on every GUI pass, whatever its aspect
+		// ratio.
+		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.Background);
+	}
+
+	public Texture Background;
+}
