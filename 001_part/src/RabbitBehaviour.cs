@@ -110,10 +110,12 @@ public class RabbitBehaviour : MonoBehaviour
 		print(string.Empty + this.targetIndex);
 		if (this.targetIndex == 0)
 		{
+			this.point = this.hud.transform.position;
 			base.transform.LookAt(this.hud.transform.position);
 		}
 		else
 		{
+			this.point = this.hud1.transform.position;
 			base.transform.LookAt(this.hud1.transform.position);
 		}
 		// Steps repeat every 0.015 s instead of 0.05 s, so they come more often while fleeing.
