@@ -14,9 +14,9 @@ public static class Scenes
 		{
 			GameObject menu = Make("menu", "Untagged", 0f, 0f);
 			menu.audio.clip = new AudioClip { name = "music" };
+			Add<FullScreenImage>(menu);
 			Add<play>(menu);
 			Add<main_menu>(menu);
-			Add<FullScreenImage>(menu);
 			Add<HeyZap>(menu);
 		}
 		else if (level == 1)
@@ -131,11 +131,6 @@ public static class Program
 				Console.WriteLine("unknown command or name: " + line);
 				continue;
 			}
-			if (Host.log.Skip(mark).Any(l => l.StartsWith("LoadLevel: ")))
-			{
-				// One more frame, so that the new scene is drawn.
-				Host.Frame(Frame);
-			}
 			Print(mark);
 		}
 	}
@@ -195,6 +190,8 @@ public static class Program
 		{
 			return false;
 		}
+		// The frame that takes the command, and one that shows what it did.
+		Host.Frame(Frame);
 		Host.Frame(Frame);
 		return true;
 	}

@@ -80,7 +80,6 @@ public class JobTests
 		Assert.True(Drawn("texQuit"));
 		// No's lower edge: Play covers its centre and, drawn first, would take the tap.
 		Do("tap 800 480");
-		Do("wait 0.03");
 		Assert.False(Drawn("texQuit"));
 		Assert.Equal(0, Application.loadedLevel);
 		Host.log.Clear();
@@ -97,7 +96,6 @@ public class JobTests
 		Load(0);
 		Do("tap s_on");
 		Assert.False(main_menu.soundbool);
-		Do("wait 0.03");
 		Assert.Contains("audio stop: menu", Host.log);
 		Host.log.Clear();
 		Go(0);
@@ -109,7 +107,6 @@ public class JobTests
 		Do("tap s_off");
 		Assert.True(main_menu.soundbool);
 		Assert.Contains("audio play: music on menu", Host.log);
-		Do("wait 0.03");
 		Assert.True(Drawn("s_on"));
 	}
 
@@ -314,11 +311,9 @@ public class JobTests
 		Go(2);
 		Assert.Equal("15", GameObject.Find("highscore").guiText.text);
 		Do("shoot rabbit1 0");
-		Do("wait 0.03");
 		Assert.Equal("10", GameObject.Find("score").guiText.text);
 		Assert.Equal(15, PlayerPrefs.GetInt("high_score"));
 		Do("shoot rabbit2 0");
-		Do("wait 0.03");
 		Assert.Equal(20, PlayerPrefs.GetInt("high_score"));
 	}
 
