@@ -79,7 +79,7 @@ public static class Scenes
 		Add<SmoothLookAt>(aim).target = first.transform;
 	}
 
-	public static GameObject Make(string name, string tag, float x, float z)
+	private static GameObject Make(string name, string tag, float x, float z)
 	{
 		GameObject o = new GameObject(name);
 		o.tag = tag;

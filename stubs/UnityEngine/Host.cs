@@ -213,20 +213,20 @@ namespace UnityEngine
 		private static void Contacts()
 		{
 			GameObject[] live = objects.Where(o => o.active).ToArray();
-			HashSet<(GameObject, GameObject)> now = new HashSet<(GameObject, GameObject)>();
+			HashSet<(GameObject, GameObject)> contacts = new HashSet<(GameObject, GameObject)>();
 			for (int i = 0; i < live.Length; i++)
 			{
 				for (int j = i + 1; j < live.Length; j++)
 				{
 					GameObject a = live[i], b = live[j];
-					if (Vector3.Distance(a.transform.position, b.transform.position) <= 1f && now.Add((a, b)) && !touching.Contains((a, b)))
+					if (Vector3.Distance(a.transform.position, b.transform.position) <= 1f && contacts.Add((a, b)) && !touching.Contains((a, b)))
 					{
 						Send(a, "OnCollisionEnter", new Collision { other = b });
 						Send(b, "OnCollisionEnter", new Collision { other = a });
 					}
 				}
 			}
-			touching = now;
+			touching = contacts;
 		}
 
 		// A destroyed object takes its components and its children with it.

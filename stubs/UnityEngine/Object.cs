@@ -104,6 +104,7 @@ namespace UnityEngine
 			Host.Log("print: " + message);
 		}
 
+		// A repeat rate of 0 calls once.
 		public void Invoke(string methodName, float time)
 		{
 			InvokeRepeating(methodName, time, 0f);
