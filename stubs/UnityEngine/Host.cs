@@ -122,13 +122,7 @@ namespace UnityEngine
 			}
 			if (level >= 0)
 			{
-				foreach (GameObject o in objects.ToArray())
-				{
-					Kill(o);
-				}
-				invokes.Clear();
-				routines.Clear();
-				destroys.Clear();
+				ClearScene();
 				Application.loadedLevel = level;
 				level = -1;
 				sceneBuilder?.Invoke(Application.loadedLevel);
@@ -137,15 +131,9 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject o in objects.ToArray())
-			{
-				Kill(o);
-			}
+			ClearScene();
 			log.Clear();
 			drawn.Clear();
-			invokes.Clear();
-			routines.Clear();
-			destroys.Clear();
 			touching.Clear();
 			PlayerPrefs.values.Clear();
 			Random.generator = new System.Random(1);
@@ -158,6 +146,18 @@ namespace UnityEngine
 			quit = false;
 			nextTap = null;
 			nextKey = null;
+		}
+
+		// Every object goes, with what was waiting to be called or destroyed.
+		private static void ClearScene()
+		{
+			foreach (GameObject o in objects.ToArray())
+			{
+				Kill(o);
+			}
+			invokes.Clear();
+			routines.Clear();
+			destroys.Clear();
 		}
 
 		internal static void Resume(MonoBehaviour behaviour, IEnumerator routine)
