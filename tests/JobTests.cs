@@ -118,6 +118,10 @@ public class JobTests
 		Do("tap offroad");
 		Do("tap moregames");
 		Assert.Equal(new[] { "OpenURL: https://play.google.com/store/apps/details?id=com.safari.hunt.ride", "OpenURL: https://play.google.com/store/apps/details?id=com.offroad.arena.free", "audio play: music on menu", "OpenURL: https://play.google.com/store/search?q=rensatro&hl=en" }, Host.log.Skip(Host.log.Count - 4));
+		// The second button's left edge is its own, not the first button's.
+		Rect offroad = Host.drawn.Last(d => d.name == "offroad").rect;
+		Do("tap " + (int)(offroad.x + 1f) + " " + (int)(offroad.y + 1f));
+		Assert.Equal("OpenURL: https://play.google.com/store/apps/details?id=com.offroad.arena.free", Host.log.Last());
 	}
 
 	[Fact]
@@ -259,6 +263,11 @@ public class JobTests
 		Assert.Equal(2f, rabbits[0].point.y);
 		Do("wait 4");
 		Assert.All(rabbits, r => Assert.Equal(r.point, r.transform.position));
+		// Two cycles on, one step still comes every 0.05 s: 10 steps of 0.4 in 0.5 s.
+		Vector3 start = rabbits[0].point + new Vector3(10f, 0f, 0f);
+		rabbits[0].transform.position = start;
+		Do("wait 0.5");
+		Assert.Equal(4f, Vector3.Distance(start, rabbits[0].transform.position), 3);
 	}
 
 	[Fact]
@@ -330,13 +339,17 @@ public class JobTests
 		Assert.Single(Host.log, l => l == "ad: interstitial shown");
 		Do("tap safari");
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=YOUR_APP_ID", Host.log);
+		guiscript.hiddenRabbits = 1;
 		Do("tap restart");
 		Assert.Equal(0, guiscript.killedRabbits);
+		Assert.Equal(0, guiscript.hiddenRabbits);
 		Assert.Equal(2, Application.loadedLevel);
 		guiscript.killedRabbits = 2;
+		guiscript.hiddenRabbits = 1;
 		Do("wait 0.03");
 		Do("tap playnext");
 		Assert.Equal(0, guiscript.killedRabbits);
+		Assert.Equal(0, guiscript.hiddenRabbits);
 		Assert.Equal(3, Application.loadedLevel);
 	}
 
@@ -345,18 +358,22 @@ public class JobTests
 	{
 		Load(3);
 		score.Sco = 30;
+		guiscript.killedRabbits = 2;
 		guiscript.hiddenRabbits = 2;
 		Do("wait 0.03");
 		Assert.Contains("print: gamelose", Host.log);
 		Do("tap restart");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(0, guiscript.hiddenRabbits);
+		Assert.Equal(0, guiscript.killedRabbits);
 		Assert.Equal(0, score.Sco);
+		guiscript.killedRabbits = 2;
 		guiscript.hiddenRabbits = 2;
 		Do("wait 0.03");
 		Do("tap menu");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(0, guiscript.hiddenRabbits);
+		Assert.Equal(0, guiscript.killedRabbits);
 	}
 
 	[Fact]
@@ -380,14 +397,20 @@ public class JobTests
 		Assert.Equal(0f, Time.timeScale);
 		Do("key Escape");
 		Assert.False(pauseGame.p);
+		guiscript.killedRabbits = guiscript.hiddenRabbits = 1;
 		Do("tap btnPause");
 		Do("tap btnRestart");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, guiscript.killedRabbits);
+		Assert.Equal(0, guiscript.hiddenRabbits);
+		guiscript.killedRabbits = guiscript.hiddenRabbits = 1;
 		Do("tap btnPause");
 		Do("tap btnMenu");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.False(pauseGame.p);
+		Assert.Equal(0, guiscript.killedRabbits);
+		Assert.Equal(0, guiscript.hiddenRabbits);
 	}
 
 	[Fact]

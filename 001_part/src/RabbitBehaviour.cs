@@ -57,6 +57,7 @@ public class RabbitBehaviour : MonoBehaviour
 		if (collision.other.tag == "Bullet")
 		{
 			guiscript.killedRabbits++;
+			base.CancelInvoke("PickHidingSpot");
 			base.CancelInvoke("movingaround");
 			base.CancelInvoke("movingforward");
 			base.animation.Play("death", PlayMode.StopAll);
@@ -84,6 +85,7 @@ public class RabbitBehaviour : MonoBehaviour
 		// The new target keeps the current height, so wandering stays on one plane.
 		this.point = new Vector3(UnityEngine.Random.Range(this.lowerX, this.upperX), base.transform.position.y, UnityEngine.Random.Range(this.lowerZ, this.upperZ));
 		base.transform.LookAt(this.point);
+		base.CancelInvoke("movingforward");
 		base.InvokeRepeating("movingforward", (float)0, 0.05f);
 	}
 

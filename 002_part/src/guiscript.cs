@@ -84,12 +84,14 @@ public class guiscript : MonoBehaviour
             Application.LoadLevel(0);
             score.Sco = 0;
             guiscript.hiddenRabbits = 0;
+            guiscript.killedRabbits = 0;
         }
         if (GUI.Button(new Rect(((float)Screen.width * 0.3f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.15f), ((float)Screen.height * 0.15f)), restart, string.Empty))
         {
             Application.LoadLevel(Application.loadedLevel);
             score.Sco = 0;
             guiscript.hiddenRabbits = 0;
+            guiscript.killedRabbits = 0;
         }
     }
 
@@ -100,11 +102,13 @@ public class guiscript : MonoBehaviour
         {
             score.Sco = 0;
             guiscript.killedRabbits = 0;
+            guiscript.hiddenRabbits = 0;
             Application.LoadLevel((Application.loadedLevel + 1));
         }
         if (GUI.Button(new Rect(((float)Screen.width * 0.15f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.15f), ((float)Screen.height * 0.15f)), restart, string.Empty))
         {
             guiscript.killedRabbits = 0;
+            guiscript.hiddenRabbits = 0;
             Application.LoadLevel(Application.loadedLevel);
             score.Sco = 0;
         }

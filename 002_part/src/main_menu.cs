@@ -41,7 +41,7 @@ public class main_menu : MonoBehaviour
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.safari.hunt.ride");
         }
-        if (GUI.Button(new Rect(Screen.width * 0.25f,Screen.height * 0.7f,Screen.width * 0.15f,Screen.height * 0.2f), offroad, string.Empty))
+        if (GUI.Button(new Rect(Screen.width * 0.3f,Screen.height * 0.7f,Screen.width * 0.15f,Screen.height * 0.2f), offroad, string.Empty))
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.offroad.arena.free");
         }

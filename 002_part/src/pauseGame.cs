@@ -29,12 +29,16 @@ if(GUI.Button( new Rect(Screen.width * 0.75f, Screen.height * 0.55f, Screen.widt
 // Time.timeScale and static p outlive LoadLevel, so both are reset here or the loaded level starts
 // frozen.
 score.Sco = 0;
+guiscript.killedRabbits = 0;
+guiscript.hiddenRabbits = 0;
 Application.LoadLevel(0);
 Time.timeScale = 1;
 pauseGame.p = false;
 }
 if(GUI.Button( new Rect(Screen.width * 0.42f, Screen.height * 0.55f, Screen.width * 0.2f, Screen.height * 0.15f), btnRestart,string.Empty)){
 score.Sco = 0;
+guiscript.killedRabbits = 0;
+guiscript.hiddenRabbits = 0;
 Application.LoadLevel(Application.loadedLevel);
 Time.timeScale = 1;
 pauseGame.p = false;
