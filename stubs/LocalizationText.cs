@@ -1,5 +1,5 @@
 // A small working replacement of the third-party LocalizationText script. The tables are the files of
-// 001_part/Localization, one a language, copied beside the build: "key=value" lines, values kept with
+// Localization/, one a language, copied beside the build: "key=value" lines, values kept with
 // their spaces.
 using System;
 using System.Collections.Generic;
