@@ -39,8 +39,4 @@ public class SmoothFollow : MonoBehaviour
         ;
         transform.LookAt(target);
     }
-
-    public virtual void Main()
-    {
-    }
 }

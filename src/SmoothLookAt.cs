@@ -39,8 +39,4 @@ public class SmoothLookAt : MonoBehaviour
             rigidbody.freezeRotation = true;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

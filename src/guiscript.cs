@@ -36,11 +36,9 @@ public class guiscript : MonoBehaviour
 
     public GameObject adm;
 
-    public guiscript() { }
+    public virtual void Start() { }
 
-    public new virtual void Start() { }
-
-    public new virtual void Update()
+    public virtual void Update()
     {
         if (Input.GetKeyDown(KeyCode.Home)) adm.active = true;
         // Loss triggers when exactly two rabbits have hidden; gameover is never cleared here, so
@@ -61,7 +59,7 @@ public class guiscript : MonoBehaviour
         }
     }
 
-    public new virtual void OnGUI()
+    public virtual void OnGUI()
     {
         bool a = true;
         // Width and height both scale with Screen.width, so the icon stays square whatever the
@@ -72,7 +70,7 @@ public class guiscript : MonoBehaviour
         if (levelcomp) GUI.Window(0, new Rect(((float)Screen.width * 0.2f), ((float)Screen.height * 0.2f), ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), dorec1, string.Empty);
     }
 
-    public new virtual void dorec(int windowID)
+    public virtual void dorec(int windowID)
     {
         // Coordinates inside a window are relative to it; a size of 0.6 of the screen fills the
         // whole window.
@@ -95,7 +93,7 @@ public class guiscript : MonoBehaviour
         }
     }
 
-    public new virtual void dorec1(int windowID)
+    public virtual void dorec1(int windowID)
     {
         GUI.DrawTexture(new Rect(0f, 0f, ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), levelcompt);
         if (GUI.Button(new Rect(((float)Screen.width * 0.3f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.17f), ((float)Screen.height * 0.17f)), playnext, string.Empty))
@@ -159,6 +157,4 @@ public class guiscript : MonoBehaviour
             PlayerPrefs.SetInt("savelevel", ((int)levels.gamelevel));
         }
     }
-
-    public new virtual void Main() { }
 }

@@ -141,8 +141,4 @@ public class levels : MonoBehaviour
         Handheld.StartActivityIndicator();
         yield return(new WaitForSeconds(0));
     }
-
-    public virtual void Main()
-    {
-    }
 }

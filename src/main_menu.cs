@@ -70,8 +70,4 @@ public class main_menu : MonoBehaviour
             Application.OpenURL("https://play.google.com/store/search?q=rensatro&hl=en");
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -44,7 +44,4 @@ Time.timeScale = 1;
 pauseGame.p = false;
 }
 }
-public pauseGame() {}
-static pauseGame() {
-}
 }
