@@ -35,10 +35,9 @@ public class AdmobInterstitial : MonoBehaviour
 
 	public void Update()
 	{
-		bool @bool = AdmobInterstitial.jo.Call<bool>("isInterstitialLoaded", new object[0]);
 		// canShowAd goes false before display, so a loaded interstitial is shown once unless
 		// canShowAd is set back to true.
-		if (@bool && this.canShowAd)
+		if (AdmobInterstitial.jo.Call<bool>("isInterstitialLoaded", new object[0]) && this.canShowAd)
 		{
 			this.canShowAd = false;
 			AdmobInterstitial.jo.Call("displayInterstitial", new object[0]);

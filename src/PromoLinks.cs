@@ -12,8 +12,6 @@ public class PromoLinks : MonoBehaviour
 		{
 			Vector3 position = base.transform.position;
 			position.z = -35f;
-			base.transform.position = position;
-			position = base.transform.position;
 			position.x = 42f;
 			base.transform.position = position;
 		}

@@ -8,13 +8,11 @@ public class RabbitBehaviour : MonoBehaviour
 	{
 		this.hud = GameObject.FindGameObjectWithTag("hood");
 		this.hud1 = GameObject.FindGameObjectWithTag("hud1");
-		float num = base.transform.position.y;
 		Vector3 position = this.hud.transform.position;
-		position.y = num;
+		position.y = base.transform.position.y;
 		this.hud.transform.position = position;
-		num = base.transform.position.y;
 		Vector3 position3 = this.hud1.transform.position;
-		position3.y = num;
+		position3.y = base.transform.position.y;
 		this.hud1.transform.position = position3;
 		// Wandering starts now and repeats every 5 s. The bullet search starts after 1 s and
 		// repeats every 0.03 s.
@@ -24,10 +22,9 @@ public class RabbitBehaviour : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		// Each rabbit sets the global Time.timeScale every frame. At 0, deltaTime-based movement
 		// and WaitForSeconds stop.
-		if (pauseGame.p == flag)
+		if (pauseGame.p)
 		{
 			Time.timeScale = (float)0;
 		}

@@ -61,12 +61,11 @@ public class guiscript : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool a = true;
         // Width and height both scale with Screen.width, so the icon stays square whatever the
         // aspect ratio.
         GUI.DrawTexture(new Rect(((float)Screen.width * 0.88f), ((float)Screen.height * 0.7125f), ((float)Screen.width * 0.1125f), ((float)Screen.width * 0.1125f)), fir);
         GUI.DrawTexture(new Rect(((float)Screen.width * 0.88f), ((float)Screen.height * 0.47f), ((float)Screen.width * 0.1125f), ((float)Screen.width * 0.1125f)), zoom);
-        if (gameover == a) GUI.Window(0, new Rect(((float)Screen.width * 0.2f), ((float)Screen.height * 0.2f), ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), dorec, string.Empty);
+        if (gameover) GUI.Window(0, new Rect(((float)Screen.width * 0.2f), ((float)Screen.height * 0.2f), ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), dorec, string.Empty);
         if (levelcomp) GUI.Window(0, new Rect(((float)Screen.width * 0.2f), ((float)Screen.height * 0.2f), ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), dorec1, string.Empty);
     }
 

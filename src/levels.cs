@@ -74,14 +74,13 @@ public class levels : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        bool t = true;
         this.na = this.gameObject.name;
         print(na);
 
         if (object.Equals(na, "lb1") && levelacvtiv1)
         {
             // Click sound only when the main menu's shared sound flag is on.
-            if (main_menu.soundbool == t) { audio.Play(); }
+            if (main_menu.soundbool) { audio.Play(); }
             // The coroutine runs up to its yield at once, so the spinner starts before the scene
             // load begins.
             StartCoroutine(Load());
@@ -92,7 +91,7 @@ public class levels : MonoBehaviour
         {
             if (object.Equals(na, "lb2") && levelacvtiv2)
             {
-                if (main_menu.soundbool == t) { audio.Play(); }
+                if (main_menu.soundbool) { audio.Play(); }
                 StartCoroutine(Load());
                 Application.LoadLevel(3);
             }
@@ -100,7 +99,7 @@ public class levels : MonoBehaviour
             {
                 if (object.Equals(na, "lb3") && levelacvtiv3)
                 {
-                    if (main_menu.soundbool == t) { audio.Play(); }
+                    if (main_menu.soundbool) { audio.Play(); }
                     StartCoroutine(Load());
                     Application.LoadLevel(4);
                 }
@@ -108,7 +107,7 @@ public class levels : MonoBehaviour
                 {
                     if (object.Equals(na, "lb4") && levelacvtiv4)
                     {
-                        if (main_menu.soundbool == t) { audio.Play(); }
+                        if (main_menu.soundbool) { audio.Play(); }
                         StartCoroutine(Load());
                         Application.LoadLevel(5);
                     }
@@ -116,7 +115,7 @@ public class levels : MonoBehaviour
                     {
                         if (object.Equals(na, "lb5") && levelacvtiv5)
                         {
-                            if (main_menu.soundbool == t) { audio.Play(); }
+                            if (main_menu.soundbool) { audio.Play(); }
                             StartCoroutine(Load());
                             Application.LoadLevel(6);
                         }
@@ -124,7 +123,7 @@ public class levels : MonoBehaviour
                         {
                             if (object.Equals(na, "lb6") && levelacvtiv6)
                             {
-                                if (main_menu.soundbool == t) { audio.Play(); }
+                                if (main_menu.soundbool) { audio.Play(); }
                                 StartCoroutine(Load());
                                 Application.LoadLevel(7);
                             }

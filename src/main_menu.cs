@@ -22,9 +22,8 @@ public class main_menu : MonoBehaviour
 
     public virtual void Start()
     {
-        bool t = true;
         // Picks the icon from the shared flag, so a reloaded menu shows the current setting.
-        if (main_menu.soundbool == t) { sound = s_on; }
+        if (main_menu.soundbool) { sound = s_on; }
         else { sound = s_off; }
     }
 
@@ -34,7 +33,6 @@ public class main_menu : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool t = true;
         // Rects are fractions of the screen, e.g. on 1280×720 this button is 192×144 at (192,
         // 504).
         if (GUI.Button(new Rect(Screen.width * 0.15f,Screen.height * 0.7f,Screen.width * 0.15f,Screen.height * 0.2f), safari, string.Empty))
@@ -66,7 +64,7 @@ public class main_menu : MonoBehaviour
         }
         if (GUI.Button(new Rect(Screen.width * 0.75f,Screen.height * 0.7f,Screen.width * 0.15f,Screen.height * 0.2f), moregames, string.Empty))
         {
-            if (main_menu.soundbool == t) { audio.Play(); }
+            if (main_menu.soundbool) { audio.Play(); }
             Application.OpenURL("https://play.google.com/store/search?q=rensatro&hl=en");
         }
     }

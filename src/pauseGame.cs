@@ -11,11 +11,11 @@ public virtual  void  Start (){
 
 public virtual  void  OnGUI (){
 // The pause button and overlay appear only while both guiscript conditions hold.
-var Game  = true; if((((guiscript.hiddenRabbits < 2) && (Application.loadedLevel != guiscript.killedRabbits)))){
+if((((guiscript.hiddenRabbits < 2) && (Application.loadedLevel != guiscript.killedRabbits)))){
 if(GUI.Button( new Rect(Screen.width * 0.9f, Screen.height * 0.02f, Screen.width * 0.09f, Screen.width * 0.09f), btnPause,string.Empty) && ((!pauseGame.p))){
 Time.timeScale = 0;
 pauseGame.p = true; }
-if((pauseGame.p == Game)) GUI.Window(0, new Rect(0,0,Screen.width,Screen.height), dorec,string.Empty);
+if(pauseGame.p) GUI.Window(0, new Rect(0,0,Screen.width,Screen.height), dorec,string.Empty);
 }
 }
 

@@ -10,9 +10,8 @@ public class play : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		bool flag = true;
 		this.playbutton = this.playbuttonO;
-		if (main_menu.soundbool == flag)
+		if (main_menu.soundbool)
 		{
 			base.audio.Play();
 		}
@@ -40,7 +39,6 @@ public class play : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = this.mySkin;
 		GUI.DrawTexture(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.03f, (float)Screen.width * 0.45f, (float)Screen.width * 0.29f), this.logo);
 		// Play shows an ad, plays the click clip if sound is on, swaps to the pressed texture,
@@ -48,7 +46,7 @@ public class play : MonoBehaviour
 		if (GUI.Button(new Rect((float)Screen.width * 0.57f, (float)Screen.height * 0.4f, (float)Screen.width * 0.3f, (float)Screen.height * 0.25f), this.playbutton, string.Empty))
 		{
 			myunityshowad.unityad();
-			if (main_menu.soundbool == flag)
+			if (main_menu.soundbool)
 			{
 				base.audio.clip = this.otherclip;
 				base.audio.PlayOneShot(base.audio.clip);
