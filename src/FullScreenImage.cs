@@ -8,7 +8,7 @@ public class FullScreenImage : MonoBehaviour
 	{
 		// Background is stretched over the whole screen on every GUI pass, whatever its aspect
 		// ratio.
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.Background);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.Background);
 	}
 
 	public Texture Background;

@@ -21,11 +21,11 @@ public class PromoLinks : MonoBehaviour
 	public void OnGUI()
 	{
 		// Both buttons are sized as fractions of the screen, so the layout scales with resolution.
-		if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.45f, (float)Screen.width * 0.25f, (float)Screen.height * 0.25f), this.deadliest, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.45f, Screen.width * 0.25f, Screen.height * 0.25f), this.deadliest, string.Empty))
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.promoapp1");
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.45f, (float)Screen.width * 0.25f, (float)Screen.height * 0.25f), this.offroad, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.45f, Screen.width * 0.25f, Screen.height * 0.25f), this.offroad, string.Empty))
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.promoapp2");
 		}

@@ -16,8 +16,8 @@ public class RabbitBehaviour : MonoBehaviour
 		this.hud1.transform.position = position3;
 		// Wandering starts now and repeats every 5 s. The bullet search starts after 1 s and
 		// repeats every 0.03 s.
-		base.InvokeRepeating("movingaround", (float)0, 5f);
-		base.InvokeRepeating("findbullet", (float)1, 0.03f);
+		base.InvokeRepeating("movingaround", 0f, 5f);
+		base.InvokeRepeating("findbullet", 1f, 0.03f);
 	}
 
 	public void Update()
@@ -26,11 +26,11 @@ public class RabbitBehaviour : MonoBehaviour
 		// and WaitForSeconds stop.
 		if (pauseGame.p)
 		{
-			Time.timeScale = (float)0;
+			Time.timeScale = 0f;
 		}
 		else
 		{
-			Time.timeScale = (float)1;
+			Time.timeScale = 1f;
 		}
 		if (this.bullet)
 		{
@@ -59,7 +59,7 @@ public class RabbitBehaviour : MonoBehaviour
 			base.CancelInvoke("movingforward");
 			base.animation.Play("death", PlayMode.StopAll);
 			score.Sco += 10;
-			UnityEngine.Object.Destroy(base.gameObject, (float)2);
+			UnityEngine.Object.Destroy(base.gameObject, 2f);
 		}
 		else if (collision.other.tag == "hood")
 		{
@@ -83,7 +83,7 @@ public class RabbitBehaviour : MonoBehaviour
 		this.point = new Vector3(UnityEngine.Random.Range(this.lowerX, this.upperX), base.transform.position.y, UnityEngine.Random.Range(this.lowerZ, this.upperZ));
 		base.transform.LookAt(this.point);
 		base.CancelInvoke("movingforward");
-		base.InvokeRepeating("movingforward", (float)0, 0.05f);
+		base.InvokeRepeating("movingforward", 0f, 0.05f);
 	}
 
 	public void movingforward()
@@ -118,7 +118,7 @@ public class RabbitBehaviour : MonoBehaviour
 			base.transform.LookAt(this.hud1.transform.position);
 		}
 		// Steps repeat every 0.015 s instead of 0.05 s, so they come more often while fleeing.
-		base.InvokeRepeating("movingforward", (float)0, 0.015f);
+		base.InvokeRepeating("movingforward", 0f, 0.015f);
 	}
 
 	public void devalue()

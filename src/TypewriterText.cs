@@ -28,14 +28,14 @@ public class TypewriterText : MonoBehaviour
 			i++;
 			yield return new WaitForSeconds(0.2f);
 		}
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3f);
 		this.str = string.Empty;
 	}
 
 	public void OnGUI()
 	{
 		GUI.skin = this.mySkin;
-		GUI.Label(new Rect((float)10, (float)Screen.height * 0.25f, (float)Screen.width * 0.75f, (float)Screen.height * 0.5f), this.str, this.mySkin.customStyles[0]);
+		GUI.Label(new Rect(10f, Screen.height * 0.25f, Screen.width * 0.75f, Screen.height * 0.5f), this.str, this.mySkin.customStyles[0]);
 	}
 
 	public string str = string.Empty;

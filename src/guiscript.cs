@@ -43,14 +43,14 @@ public class guiscript : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Home)) adm.active = true;
         // Loss triggers when exactly two rabbits have hidden; gameover is never cleared here, so
         // it stays set after that.
-        if ((((int)guiscript.hiddenRabbits) == 2))
+        if (guiscript.hiddenRabbits == 2)
         {
             gameover = true;
             MonoBehaviour.print("gamelose");
         }
         // The kill target is the build index of the current scene, e.g. scene 3 needs 3 kills.
         // This runs every frame while the condition holds, so lod() is called repeatedly.
-        if ((((int)guiscript.killedRabbits) >= Application.loadedLevel))
+        if (guiscript.killedRabbits >= Application.loadedLevel)
         {
             levelcomp = true;
             adm.active = true;
@@ -63,18 +63,18 @@ public class guiscript : MonoBehaviour
     {
         // Width and height both scale with Screen.width, so the icon stays square whatever the
         // aspect ratio.
-        GUI.DrawTexture(new Rect(((float)Screen.width * 0.88f), ((float)Screen.height * 0.7125f), ((float)Screen.width * 0.1125f), ((float)Screen.width * 0.1125f)), fir);
-        GUI.DrawTexture(new Rect(((float)Screen.width * 0.88f), ((float)Screen.height * 0.47f), ((float)Screen.width * 0.1125f), ((float)Screen.width * 0.1125f)), zoom);
-        if (gameover) GUI.Window(0, new Rect(((float)Screen.width * 0.2f), ((float)Screen.height * 0.2f), ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), dorec, string.Empty);
-        if (levelcomp) GUI.Window(0, new Rect(((float)Screen.width * 0.2f), ((float)Screen.height * 0.2f), ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), dorec1, string.Empty);
+        GUI.DrawTexture(new Rect(Screen.width * 0.88f, Screen.height * 0.7125f, Screen.width * 0.1125f, Screen.width * 0.1125f), fir);
+        GUI.DrawTexture(new Rect(Screen.width * 0.88f, Screen.height * 0.47f, Screen.width * 0.1125f, Screen.width * 0.1125f), zoom);
+        if (gameover) GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), dorec, string.Empty);
+        if (levelcomp) GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), dorec1, string.Empty);
     }
 
     public virtual void dorec(int windowID)
     {
         // Coordinates inside a window are relative to it; a size of 0.6 of the screen fills the
         // whole window.
-        GUI.DrawTexture(new Rect(0f, 0f, ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), gamefinished);
-        if (GUI.Button(new Rect(((float)Screen.width * 0.15f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.15f), ((float)Screen.height * 0.15f)), menu, string.Empty))
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width * 0.6f, Screen.height * 0.6f), gamefinished);
+        if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.35f, Screen.width * 0.15f, Screen.height * 0.15f), menu, string.Empty))
         {
             // The counters are static and survive LoadLevel, so they are reset here along with the
             // score.
@@ -83,7 +83,7 @@ public class guiscript : MonoBehaviour
             guiscript.hiddenRabbits = 0;
             guiscript.killedRabbits = 0;
         }
-        if (GUI.Button(new Rect(((float)Screen.width * 0.3f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.15f), ((float)Screen.height * 0.15f)), restart, string.Empty))
+        if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.35f, Screen.width * 0.15f, Screen.height * 0.15f), restart, string.Empty))
         {
             Application.LoadLevel(Application.loadedLevel);
             score.Sco = 0;
@@ -94,22 +94,22 @@ public class guiscript : MonoBehaviour
 
     public virtual void dorec1(int windowID)
     {
-        GUI.DrawTexture(new Rect(0f, 0f, ((float)Screen.width * 0.6f), ((float)Screen.height * 0.6f)), levelcompt);
-        if (GUI.Button(new Rect(((float)Screen.width * 0.3f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.17f), ((float)Screen.height * 0.17f)), playnext, string.Empty))
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width * 0.6f, Screen.height * 0.6f), levelcompt);
+        if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.35f, Screen.width * 0.17f, Screen.height * 0.17f), playnext, string.Empty))
         {
             score.Sco = 0;
             guiscript.killedRabbits = 0;
             guiscript.hiddenRabbits = 0;
             Application.LoadLevel((Application.loadedLevel + 1));
         }
-        if (GUI.Button(new Rect(((float)Screen.width * 0.15f), ((float)Screen.height * 0.35f), ((float)Screen.width * 0.15f), ((float)Screen.height * 0.15f)), restart, string.Empty))
+        if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.35f, Screen.width * 0.15f, Screen.height * 0.15f), restart, string.Empty))
         {
             guiscript.killedRabbits = 0;
             guiscript.hiddenRabbits = 0;
             Application.LoadLevel(Application.loadedLevel);
             score.Sco = 0;
         }
-        if (GUI.Button(new Rect(((float)Screen.width * 0.45f), ((float)Screen.height * 0.28f), ((float)Screen.width * 0.29f), ((float)Screen.height * 0.29f)), safari, string.Empty)) Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_APP_ID");
+        if (GUI.Button(new Rect(Screen.width * 0.45f, Screen.height * 0.28f, Screen.width * 0.29f, Screen.height * 0.29f), safari, string.Empty)) Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_APP_ID");
     }
 
     /// <summary>
@@ -118,42 +118,42 @@ public class guiscript : MonoBehaviour
     /// </summary>
     public virtual void lod()
     {
-        if ((((int)Application.loadedLevel) == 2))
+        if (Application.loadedLevel == 2)
         {
-            if ((((int)levels.gamelevel) < 1))
+            if (levels.gamelevel < 1)
             {
                 levels.gamelevel = 1;
-                PlayerPrefs.SetInt("savelevel", ((int)levels.gamelevel));
+                PlayerPrefs.SetInt("savelevel", levels.gamelevel);
             }
         }
-        else if ((((int)Application.loadedLevel) == 3))
+        else if (Application.loadedLevel == 3)
         {
-            if ((((int)levels.gamelevel) < 2))
+            if (levels.gamelevel < 2)
             {
                 levels.gamelevel = 2;
-                PlayerPrefs.SetInt("savelevel", ((int)levels.gamelevel));
+                PlayerPrefs.SetInt("savelevel", levels.gamelevel);
             }
         }
-        else if ((((int)Application.loadedLevel) == 4))
+        else if (Application.loadedLevel == 4)
         {
-            if ((((int)levels.gamelevel) < 3))
+            if (levels.gamelevel < 3)
             {
                 levels.gamelevel = 3;
-                PlayerPrefs.SetInt("savelevel", ((int)levels.gamelevel));
+                PlayerPrefs.SetInt("savelevel", levels.gamelevel);
             }
         }
-        else if ((((int)Application.loadedLevel) == 5))
+        else if (Application.loadedLevel == 5)
         {
-            if ((((int)levels.gamelevel) < 4))
+            if (levels.gamelevel < 4)
             {
                 levels.gamelevel = 4;
-                PlayerPrefs.SetInt("savelevel", ((int)levels.gamelevel));
+                PlayerPrefs.SetInt("savelevel", levels.gamelevel);
             }
         }
-        else if ((((int)Application.loadedLevel) == 6) && (((int)levels.gamelevel) < 5))
+        else if (Application.loadedLevel == 6 && levels.gamelevel < 5)
         {
             levels.gamelevel = 5;
-            PlayerPrefs.SetInt("savelevel", ((int)levels.gamelevel));
+            PlayerPrefs.SetInt("savelevel", levels.gamelevel);
         }
     }
 }

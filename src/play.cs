@@ -40,10 +40,10 @@ public class play : MonoBehaviour
 	public void OnGUI()
 	{
 		GUI.skin = this.mySkin;
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.03f, (float)Screen.width * 0.45f, (float)Screen.width * 0.29f), this.logo);
+		GUI.DrawTexture(new Rect(Screen.width * 0.125f, Screen.height * 0.03f, Screen.width * 0.45f, Screen.width * 0.29f), this.logo);
 		// Play shows an ad, plays the click clip if sound is on, swaps to the pressed texture,
 		// then loads scene 1.
-		if (GUI.Button(new Rect((float)Screen.width * 0.57f, (float)Screen.height * 0.4f, (float)Screen.width * 0.3f, (float)Screen.height * 0.25f), this.playbutton, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.57f, Screen.height * 0.4f, Screen.width * 0.3f, Screen.height * 0.25f), this.playbutton, string.Empty))
 		{
 			myunityshowad.unityad();
 			if (main_menu.soundbool)
@@ -54,11 +54,11 @@ public class play : MonoBehaviour
 			this.playbutton = this.playbuttonh;
 			Application.LoadLevel(1);
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.7f, (float)Screen.width * 0.15f, (float)Screen.height * 0.2f), this.share, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.7f, Screen.width * 0.15f, Screen.height * 0.2f), this.share, string.Empty))
 		{
 			ShowAd.myShare();
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.85f, (float)Screen.height * 0.15f, (float)Screen.width * 0.1f, (float)Screen.height * 0.15f), this.help, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.85f, Screen.height * 0.15f, Screen.width * 0.1f, Screen.height * 0.15f), this.help, string.Empty))
 		{
 			// The help button loads scene 8.
 			Application.LoadLevel(8);
@@ -67,7 +67,7 @@ public class play : MonoBehaviour
 		{
 			// SW and SH are read when the component is created, so the dialog keeps that size
 			// after a resolution change.
-			GUI.DrawTexture(new Rect((float)0, (float)0, this.SW, this.SH), this.texBG);
+			GUI.DrawTexture(new Rect(0f, 0f, this.SW, this.SH), this.texBG);
 			GUI.DrawTexture(new Rect(this.SW * 0.25f, this.SH * 0.3f, this.SW * 0.5f, this.SH * 0.421f), this.texQuit);
 			if (GUI.Button(new Rect(this.SW * 0.28f, this.SH * 0.27f + this.SH * 0.28f, this.SH * 0.25f, this.SH * 0.13f), this.yes, string.Empty))
 			{
@@ -100,7 +100,7 @@ public class play : MonoBehaviour
 	[NonSerialized]
 	public static int add;
 
-	public Rect windowRect = new Rect((float)(Screen.width / 4), (float)(Screen.height / 4), (float)(Screen.width / 2), (float)(Screen.height / 2));
+	public Rect windowRect = new Rect(Screen.width / 4, Screen.height / 4, Screen.width / 2, Screen.height / 2);
 
 	public Texture texBG;
 
@@ -110,9 +110,9 @@ public class play : MonoBehaviour
 
 	public GUISkin mySkin;
 
-	private float SW = (float)Screen.width;
+	private float SW = Screen.width;
 
-	private float SH = (float)Screen.height;
+	private float SH = Screen.height;
 
 	public Texture yes;
 
