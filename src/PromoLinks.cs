@@ -8,7 +8,7 @@ public class PromoLinks : MonoBehaviour
 	{
 		// The strip moves along its local forward axis at one unit per second. Past z = -181 it
 		// jumps back to z = -35, x = 42, so it loops.
-		if (!(base.transform.position.z >= -181f))
+		if (base.transform.position.z < -181f)
 		{
 			Vector3 position = base.transform.position;
 			position.z = -35f;
