@@ -24,7 +24,7 @@ public class RabbitBehaviour : MonoBehaviour
 	{
 		// Each rabbit sets the global Time.timeScale every frame. At 0, deltaTime-based movement
 		// and WaitForSeconds stop.
-		if (pauseGame.p)
+		if (pauseGame.isPaused)
 		{
 			Time.timeScale = 0f;
 		}

@@ -49,12 +49,12 @@ public class guiscript : MonoBehaviour
             MonoBehaviour.print("gamelose");
         }
         // The kill target is the build index of the current scene, e.g. scene 3 needs 3 kills.
-        // This runs every frame while the condition holds, so lod() is called repeatedly.
+        // This runs every frame while the condition holds, so UnlockNextLevel() is called repeatedly.
         if (guiscript.killedRabbits >= Application.loadedLevel)
         {
             levelcomp = true;
             adm.active = true;
-            lod();
+            UnlockNextLevel();
             MonoBehaviour.print("gamewin");
         }
     }
@@ -65,11 +65,11 @@ public class guiscript : MonoBehaviour
         // aspect ratio.
         GUI.DrawTexture(new Rect(Screen.width * 0.88f, Screen.height * 0.7125f, Screen.width * 0.1125f, Screen.width * 0.1125f), fir);
         GUI.DrawTexture(new Rect(Screen.width * 0.88f, Screen.height * 0.47f, Screen.width * 0.1125f, Screen.width * 0.1125f), zoom);
-        if (gameover) GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), dorec, string.Empty);
-        if (levelcomp) GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), dorec1, string.Empty);
+        if (gameover) GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), GameOverWindow, string.Empty);
+        if (levelcomp) GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), LevelCompleteWindow, string.Empty);
     }
 
-    public virtual void dorec(int windowID)
+    public virtual void GameOverWindow(int windowID)
     {
         // Coordinates inside a window are relative to it; a size of 0.6 of the screen fills the
         // whole window.
@@ -92,7 +92,7 @@ public class guiscript : MonoBehaviour
         }
     }
 
-    public virtual void dorec1(int windowID)
+    public virtual void LevelCompleteWindow(int windowID)
     {
         GUI.DrawTexture(new Rect(0f, 0f, Screen.width * 0.6f, Screen.height * 0.6f), levelcompt);
         if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.35f, Screen.width * 0.17f, Screen.height * 0.17f), playnext, string.Empty))
@@ -113,10 +113,10 @@ public class guiscript : MonoBehaviour
     }
 
     /// <summary>
-    /// Finishing scene n (2 to 6) unlocks level n-1, e.g. scene 4 saves 3 under "savelevel". It
+    /// Finishing scene n (2 to 6), level n-1, unlocks level n: scene 4 saves 3 under "savelevel". It
     /// only raises the stored value, so repeated calls write once, and other scenes save nothing.
     /// </summary>
-    public virtual void lod()
+    public virtual void UnlockNextLevel()
     {
         if (Application.loadedLevel == 2)
         {

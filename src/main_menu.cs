@@ -14,7 +14,7 @@ public class main_menu : MonoBehaviour
     /// Counts sound-button presses: odd means off, even means on. Static, so the count and the flag
     /// stay in step across scene loads.
     /// </summary>
-    public static int soun;
+    public static int soundPresses;
     /// <summary>
     /// Static so the setting outlives scene loads and can be read by levels.
     /// </summary>
@@ -45,15 +45,15 @@ public class main_menu : MonoBehaviour
         }
         if (GUI.Button(new Rect(Screen.width * 0.45f,Screen.height * 0.7f,Screen.width * 0.15f,Screen.height * 0.2f), sound, string.Empty))
         {
-            soun++;
-            if (((soun % 2) != 0))
+            soundPresses++;
+            if (((soundPresses % 2) != 0))
             {
                 sound = s_off;
                 main_menu.soundbool = false;
             }
             else
             {
-                if (((soun % 2) == 0))
+                if (((soundPresses % 2) == 0))
                 {
                     sound = s_on;
                     main_menu.soundbool = true;

@@ -12,7 +12,7 @@ GameObject.Find("highscore").guiText.text = (string.Empty + hsc);
 public virtual  void  Update (){
 // Escape toggles the same pause state as the on-screen button, under the same guiscript
 // conditions.
-if((UnityEngine.Input.GetKeyDown(KeyCode.Escape) && ((guiscript.hiddenRabbits < 2) && (Application.loadedLevel != guiscript.killedRabbits)))) if((!pauseGame.p)) { pauseGame.p = true; Time.timeScale = 0; } else if(pauseGame.p) { pauseGame.p = false; Time.timeScale = 1; }
+if((UnityEngine.Input.GetKeyDown(KeyCode.Escape) && ((guiscript.hiddenRabbits < 2) && (Application.loadedLevel != guiscript.killedRabbits)))) if((!pauseGame.isPaused)) { pauseGame.isPaused = true; Time.timeScale = 0; } else if(pauseGame.isPaused) { pauseGame.isPaused = false; Time.timeScale = 1; }
 // Writes to PlayerPrefs only when the best score is beaten, not every frame.
 if((hsc < Sco)){
 hsc = Sco;

@@ -16,9 +16,9 @@ public class JobTests
 		Host.Reset();
 		Host.echo = null;
 		Host.sceneBuilder = Scenes.Build;
-		guiscript.killedRabbits = guiscript.hiddenRabbits = score.Sco = levels.gamelevel = main_menu.soun = 0;
+		guiscript.killedRabbits = guiscript.hiddenRabbits = score.Sco = levels.gamelevel = main_menu.soundPresses = 0;
 		main_menu.soundbool = true;
-		pauseGame.p = false;
+		pauseGame.isPaused = false;
 	}
 
 	private static void Go(int level)
@@ -393,10 +393,10 @@ public class JobTests
 		Do("wait 1");
 		Assert.Equal(6, intro.str.Length);
 		Do("key Escape");
-		Assert.True(pauseGame.p);
+		Assert.True(pauseGame.isPaused);
 		Assert.Equal(0f, Time.timeScale);
 		Do("key Escape");
-		Assert.False(pauseGame.p);
+		Assert.False(pauseGame.isPaused);
 		guiscript.killedRabbits = guiscript.hiddenRabbits = 1;
 		Do("tap btnPause");
 		Do("tap btnRestart");
@@ -408,7 +408,7 @@ public class JobTests
 		Do("tap btnPause");
 		Do("tap btnMenu");
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.False(pauseGame.p);
+		Assert.False(pauseGame.isPaused);
 		Assert.Equal(0, guiscript.killedRabbits);
 		Assert.Equal(0, guiscript.hiddenRabbits);
 	}
